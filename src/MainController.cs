@@ -32,7 +32,7 @@ namespace BigBoy
                                                 "Last Start Rating", "Last Start Rank", 
                                                 "Average Rating", "Average Rank", "Rated Price"};
         private LookupTableCollection mLookupTableCollection;
-        private ExcludeRacesList mExcludeRacesList;
+        private RaceFilter mExcludeRacesList;
         private ShortNamesList mShortNamesList;
         private Logger mLogger = LogManager.GetCurrentClassLogger();
 
@@ -105,7 +105,7 @@ namespace BigBoy
                 mLookupTableCollection = new LookupTableCollection(mShortNamesList);
                 mLookupTableCollection.Load();
                 mRatingCalculator = new RatingCalculator(mLookupTableCollection);
-                mExcludeRacesList = new ExcludeRacesList();
+                mExcludeRacesList = new RaceFilter();
                 mExcludeRacesList.Load();
             }
             catch(Exception e)
@@ -348,7 +348,7 @@ namespace BigBoy
                                                 mMainView.SetStatusMessage(state.Message, false, state.PercentCompleted, true);
                                             }, null, UPDATE_STATE_INTERVAL, UPDATE_STATE_INTERVAL);
             Date date = mMainView.VisibleDate;
-            mDataScrapper.FetchWebData(mExcludeRacesList.ExcludeRaces, date);
+            mDataScrapper.FetchWebData(mExcludeRacesList.Filter, date);
         }
 
         void mMainView_DateChanged(object sender, EventArgs e)

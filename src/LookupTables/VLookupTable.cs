@@ -96,10 +96,10 @@ namespace BigBoy.LookupTables
                             timeMinutes = 0;
                         }
                         double frac = fractionSeconds;
-                        // Shifts the fraction digits behind the decimal point, so 45 becomes 0.45
-                        // and 5 becomes 0.5. A fraction of exactly 1 stays 1, and leading zeros
-                        // are lost, so "05" acts like "5".
-                        while (frac > 1)
+                        // Shifts the fraction digits behind the decimal point, so 45 becomes 0.45,
+                        // 5 becomes 0.5 and 1 becomes 0.1. Leading zeros are lost, so "05" acts
+                        // like "5".
+                        while (frac >= 1)
                         {
                             frac /= 10;
                         }

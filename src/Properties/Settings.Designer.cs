@@ -139,5 +139,14 @@ namespace BigBoy.Properties {
                 return ((string)(this["ShortNamesTable"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8631/")]
+        public string WebSiteUrl {
+            get {
+                return ((string)(this["WebSiteUrl"]));
+            }
+        }
     }
 }
