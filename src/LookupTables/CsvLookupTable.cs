@@ -24,9 +24,17 @@ namespace BigBoy.LookupTables
             }
             catch (Exception e)
             {
-                string message = string.Format("Problem with {0} file.\r\nDetails: {1}", Path.GetFileName(filename), e.Message);
-                throw new FileLoadException(message, e);
+                throw LoadError(filename, e);
             }
+        }
+
+        /// <summary>
+        /// The error that a Data file which can't be read gives, naming the file.
+        /// </summary>
+        public static FileLoadException LoadError(string filename, Exception e)
+        {
+            string message = string.Format("Problem with {0} file.\r\nDetails: {1}", Path.GetFileName(filename), e.Message);
+            return new FileLoadException(message, e);
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using BigBoy.Properties;
 
 namespace BigBoy.LookupTables
@@ -47,7 +48,14 @@ namespace BigBoy.LookupTables
             TrackTable = new TrackTable();
             TrackTable.Load();
             VLookupTable = new VLookupTable(mShortNamesList);
-            VLookupTable.Load();
+            try
+            {
+                VLookupTable.Load();
+            }
+            catch (Exception e)
+            {
+                throw CsvLookupTable.LoadError(settings.VLookupTable, e);
+            }
             JockeyTable = new JockeyTable();
             JockeyTable.Load(settings.JockeyDB);
             PrizeMoneyTable = new RangeTable();

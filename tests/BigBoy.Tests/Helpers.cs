@@ -148,8 +148,10 @@ namespace BigBoy.Tests
         private bool mReady;
         private ManualResetEventSlim mLoaded = new ManualResetEventSlim();
 
+#pragma warning disable 67 // the controller listens to these; no test raises them
         public event EventHandler DateChanged;
         public event EventHandler TrackChanged;
+#pragma warning restore 67
         public event EventHandler RaceChanged;
         public event EventHandler ReloadeDataNeed;
         public event EventHandler<FileNameEventArgs> ExportRacesNeeded;

@@ -104,6 +104,8 @@ namespace BigBoy.Tests
                 Settings.Default["JockeyDB"] = "Data/JockeyDB.csv";
                 Settings.Default["CpmDB"] = settings.PathOf("MissingCpm.csv");
                 Assert.Contains("MissingCpm.csv", Assert.Throws<FileLoadException>(() => new LookupTableCollection(new ShortNamesList()).Load()).Message);
+                Settings.Default["VLookupTable"] = settings.Write("BrokenPars.csv", "Flemington\n1200 good 1.10.1\n");
+                Assert.Contains("BrokenPars.csv", Assert.Throws<FileLoadException>(() => new LookupTableCollection(new ShortNamesList()).Load()).Message);
             }
         }
     }
