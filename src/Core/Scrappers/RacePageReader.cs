@@ -115,7 +115,10 @@ namespace BigBoy.Core.Scrappers
             return start;
         }
 
-        private static string GetText(HtmlNode node)
+        /// <summary>
+        /// The trimmed text of a node with its entities decoded, empty for no node.
+        /// </summary>
+        internal static string GetText(HtmlNode node)
         {
             return node == null ? string.Empty : HtmlEntity.DeEntitize(node.InnerText).Trim();
         }

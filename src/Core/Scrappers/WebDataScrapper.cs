@@ -109,12 +109,12 @@ namespace BigBoy.Core.Scrappers
                 throw new WebException(string.Format("Can't load {0}'s meetings from {1}: {2}", dayName, dayUri, e.Message), e);
             }
             var links = (document.DocumentNode.SelectNodes("//a[@class='meeting']") ?? Enumerable.Empty<HtmlNode>())
-                .Where(link => !excludeRaces.Any(entry => HtmlEntity.DeEntitize(link.InnerText).ToLower().Contains(entry)))
+                .Where(link => !excludeRaces.Any(entry => RacePageReader.GetText(link).ToLower().Contains(entry)))
                 .ToList();
             DateTime raceDate = DateTime.Today.AddDays(day == Date.Today ? 0 : 1);
             for (int i = 0; i < links.Count; ++i)
             {
-                string fullName = HtmlEntity.DeEntitize(links[i].InnerText).Trim();
+                string fullName = RacePageReader.GetText(links[i]);
                 SetState(ScrapperStateType.FetchingData, string.Format("Loading {0} ({1})...", fullName, dayName),
                          startPercent + 50.0 * i / links.Count);
                 mCurrentMeeting = new Meeting();
