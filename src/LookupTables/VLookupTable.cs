@@ -79,6 +79,7 @@ namespace BigBoy.LookupTables
                         int timeMinutes = int.Parse(timeParts[0]);
                         int timeSeconds = int.Parse(timeParts[1]);
                         int fractionSeconds = 0;
+                        int fractionDigits = 0;
                         // A three-part time is minutes.seconds.fraction. With two parts and a
                         // first part above 30, the value is read as seconds.fraction, so "70.5"
                         // means 70.5 seconds and not 70 minutes.
@@ -87,22 +88,19 @@ namespace BigBoy.LookupTables
                             if (!string.IsNullOrEmpty(timeParts[2].Trim()))
                             {
                                 fractionSeconds = int.Parse(timeParts[2]);
+                                fractionDigits = timeParts[2].Trim().Length;
                             }
                         }
                         else if (timeMinutes > 30)
                         {
                             fractionSeconds = timeSeconds;
+                            fractionDigits = timeParts[1].Trim().Length;
                             timeSeconds = timeMinutes;
                             timeMinutes = 0;
                         }
-                        double frac = fractionSeconds;
-                        // Shifts the fraction digits behind the decimal point, so 45 becomes 0.45,
-                        // 5 becomes 0.5 and 1 becomes 0.1. Leading zeros are lost, so "05" acts
-                        // like "5".
-                        while (frac >= 1)
-                        {
-                            frac /= 10;
-                        }
+                        // Puts the fraction digits as written behind the decimal point, so "45"
+                        // becomes 0.45, "5" becomes 0.5 and "05" becomes 0.05.
+                        double frac = fractionSeconds / Math.Pow(10, fractionDigits);
                         double totalTime = timeMinutes*60 + timeSeconds + frac;
                         // The column index ties the cell to the track name in the header. A row
                         // with more cells than the header throws IndexOutOfRange.

@@ -74,7 +74,7 @@ namespace BigBoy.Tests
         {
             using (var settings = new TestSettings())
             {
-                Settings.Default["VLookupTable"] = settings.Write("vlookup.csv", "Flemington\n1200(good)1.10.1\n1400(good)1.23.0\n");
+                Settings.Default["VLookupTable"] = settings.Write("vlookup.csv", "Flemington\n1200(good)1.10.1\n1400(good)1.23.0\n1000(soft)59.05\n1200(soft)1.10.05\n");
                 var names = new ShortNamesList();
                 names.Add("Flem", "Flemington");
                 var table = new VLookupTable(names);
@@ -85,7 +85,10 @@ namespace BigBoy.Tests
                 Assert.Equal(71.1, table.GetRaceParTime("Flem", "Good", 1220).Value, 6);
                 Assert.Null(table.GetRaceParTime("Flem", "Good", 1221));
                 Assert.Null(table.GetRaceParTime("Flem", "Good", 1190));
-                Assert.Null(table.GetRaceParTime("Flem", "Soft", 1200));
+                Assert.Null(table.GetRaceParTime("Flem", "Heavy", 1200));
+                // The fraction's digits stand as written, leading zeros too, in both forms.
+                Assert.Equal(59.05, table.GetRaceParTime("Flem", "Soft", 1000).Value, 6);
+                Assert.Equal(70.05, table.GetRaceParTime("Flem", "Soft", 1200).Value, 6);
                 Assert.Null(table.GetRaceParTime("Caul", "Good", 1200));
             }
         }

@@ -22,10 +22,15 @@ namespace BigBoy.Tests
             return form.Controls.Find(name, true).Single();
         }
 
+        private static List<string> Horses(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells["ColumnHorse"].Value).OrderBy(name => name).ToList();
+        }
+
         /// <summary>
         /// Starts the window as Program.Main does and clicks through it as a user would: both days
-        /// in the date dialog, the missing short name typed, Help > About once the ratings show,
-        /// then File > Exit.
+        /// in the date dialog, the missing short name typed, then, once the ratings show, the second
+        /// track, its second race and Tomorrow picked in the boxes, Help > About and File > Exit.
         /// </summary>
         [Fact]
         public void ProgramLoadsTheChosenDaysShowsAboutAndExits()
@@ -37,6 +42,7 @@ namespace BigBoy.Tests
                 Exception failure = null;
                 var otherForms = new List<string>();
                 var tracks = new List<string>();
+                List<string> races = null, firstRaceHorses = null, secondRaceHorses = null, tomorrowTracks = null;
                 int dates = 0;
                 int rows = 0;
                 bool aboutShown = false;
@@ -89,8 +95,18 @@ namespace BigBoy.Tests
                             {
                                 exiting = true;
                                 rows = grid.RowCount;
-                                tracks = ((ComboBox)Find(form, "cbTracks")).Items.Cast<string>().ToList();
-                                dates = ((ComboBox)Find(form, "cbDate")).Items.Count;
+                                var trackBox = (ComboBox)Find(form, "cbTracks");
+                                var raceBox = (ComboBox)Find(form, "cbRaces");
+                                var dateBox = (ComboBox)Find(form, "cbDate");
+                                tracks = trackBox.Items.Cast<string>().ToList();
+                                dates = dateBox.Items.Count;
+                                trackBox.SelectedIndex = 1;
+                                races = raceBox.Items.Cast<string>().ToList();
+                                firstRaceHorses = Horses(grid);
+                                raceBox.SelectedIndex = 1;
+                                secondRaceHorses = Horses(grid);
+                                dateBox.SelectedIndex = 1;
+                                tomorrowTracks = trackBox.Items.Cast<string>().ToList();
                                 // Mono's timer does not tick inside its own handler, so the About
                                 // box is opened outside it.
                                 form.BeginInvoke(new Action(() => MenuItem(form, "tsmiAbout").PerformClick()));
@@ -116,6 +132,10 @@ namespace BigBoy.Tests
                 Assert.Equal(2, dates);
                 Assert.Equal(new[] { "Flemington (VIC)", "Ballarat (VIC)" }, tracks);
                 Assert.Equal(5, rows);
+                Assert.Equal(new[] { "Race 1 - Class 1 Handicap", "Race 2 - Benchmark 64 Handicap" }, races);
+                Assert.Equal(new[] { "Gully Wind", "Outback Comet", "River Rush", "Sandstone Belle", "Star of Eden" }, firstRaceHorses);
+                Assert.Equal(new[] { "Cinder Track", "Golden Wattle", "Highland Piper", "Mister Magpie", "Paper Tiger" }, secondRaceHorses);
+                Assert.Equal(new[] { "Randwick (NSW)", "Warrnambool (VIC)" }, tomorrowTracks);
                 var names = new ShortNamesList();
                 names.Load(Settings.Default.ShortNamesTable);
                 Assert.Equal("sandown", names.GetLongName("Sand"));
