@@ -392,6 +392,7 @@ namespace BigBoy
         {
             var box = new AboutBox1();
             box.ShowDialog();
+            box.Dispose();
         }
 
         private void cbTracks_SelectedIndexChanged(object sender, EventArgs e)
@@ -446,7 +447,23 @@ namespace BigBoy
             try
             {
                 if (ReloadeDataNeed != null)
-                    ReloadeDataNeed.BeginInvoke(this, EventArgs.Empty, null, null);
+                    ReloadeDataNeed.BeginInvoke(this, EventArgs.Empty, EndReload, ReloadeDataNeed);
+            }
+            catch (Exception ex)
+            {
+                mLogger.Error(string.Format("Error {0} {1}", ex.Message, ex.StackTrace));
+                ShowError(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Ends the reload handler's call on the thread that ran it, and shows what it threw.
+        /// </summary>
+        private void EndReload(IAsyncResult result)
+        {
+            try
+            {
+                ((EventHandler)result.AsyncState).EndInvoke(result);
             }
             catch (Exception ex)
             {
@@ -590,6 +607,7 @@ namespace BigBoy
             dateSelect.ShowDialog(this);
 
             Date date = dateSelect.Date;
+            dateSelect.Dispose();
 
             cbDate.Items.Clear();
             // The filter starts at Tomorrow and moves to Today only if Today was picked. When both
@@ -648,8 +666,9 @@ namespace BigBoy
 
                     if (form.ShowDialog() == DialogResult.OK)
                     {
-                        return form.GetNames();
+                        list = form.GetNames();
                     }
+                    form.Dispose();
                 }
                 catch (Exception e)
                 {

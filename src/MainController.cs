@@ -337,11 +337,15 @@ namespace BigBoy
 
         /// <summary>
         /// Starts a timer that polls the scraper state every UPDATE_STATE_INTERVAL ms from a
-        /// thread-pool thread; it is disposed when the scrape completes or fails. Each call
-        /// replaces mUpdateTimer without disposing the old one.
+        /// thread-pool thread; it is disposed when the scrape completes or fails. A reload disposes
+        /// the timer of the fetch before it.
         /// </summary>
         private void StartLoadingData()
         {
+            if (mUpdateTimer != null)
+            {
+                mUpdateTimer.Dispose();
+            }
             mUpdateTimer = new Timer(stateObj =>
                                             {
                                                 var state = mDataScrapper.State;
@@ -440,7 +444,7 @@ namespace BigBoy
             {
                 // Stops the progress polling first so it cannot overwrite the status messages
                 // below.
-                mUpdateTimer.Dispose();
+                StopUpdateTimer();
                 mMainView.SetStatusMessage("Calculating ratings...", false, 100, true);
                 // Runs before the ratings are worked out, so short names typed in by the user are
                 // in use for this calculation.
@@ -567,9 +571,26 @@ namespace BigBoy
         /// </summary>
         void mDataScrapper_ErrorOccured(object sender, ErrorEventArgs e)
         {
-            mUpdateTimer.Dispose();
+            StopUpdateTimer();
             mMainView.SetStatusMessage("Error occurred while loading data ", true, 0, false);
             mMainView.ShowError(e.Error);
+        }
+
+        /// <summary>
+        /// Disposes the progress timer and waits for a callback that is already queued or running,
+        /// so that it can't overwrite the status shown next. The scraper's thread calls this, and
+        /// the callback only posts to the window, so the wait doesn't block the window.
+        /// </summary>
+        private void StopUpdateTimer()
+        {
+            using (var callbacksDone = new ManualResetEvent(false))
+            {
+                // A timer that a later reload or fetch already disposed signals nothing.
+                if (mUpdateTimer.Dispose(callbacksDone))
+                {
+                    callbacksDone.WaitOne();
+                }
+            }
         }
 
         /// <summary>

@@ -505,6 +505,9 @@ namespace BigBoy
                         g.FillEllipse(brush, x1, y, 6, 6);
                     }
                 }
+                pen.Dispose();
+                brush.Dispose();
+                g.Dispose();
             }
             return image;
         }
