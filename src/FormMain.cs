@@ -138,17 +138,17 @@ namespace BigBoy
                         // change the array held by the rating object. The display reads indexes 0
                         // to 3, so the array must hold at least four entries or the row add throws
                         // and the catch shows the error.
-                        double[] ranks = new double[rating.LastStartRatings.Length];
-                        Array.Copy(rating.LastStartRatings, ranks, ranks.Length);
+                        double[] lastStartRatings = new double[rating.LastStartRatings.Length];
+                        Array.Copy(rating.LastStartRatings, lastStartRatings, lastStartRatings.Length);
 
-                        for (int j = 0; j < ranks.Length; j++)
+                        for (int j = 0; j < lastStartRatings.Length; j++)
                         {
-                            double k = ranks[j];
+                            double value = lastStartRatings[j];
 
                             // Negative last-start ratings show as 0 and the rest round to one
                             // decimal, so 72.46 shows as 72.5 and -3 shows as 0.
-                            k = k > 0 ? k : 0;
-                            ranks[j] = Math.Round((double)k, 1);
+                            value = value > 0 ? value : 0;
+                            lastStartRatings[j] = Math.Round(value, 1);
                         }
 
                         var averageRating = rating.AverageRating > 0 ? rating.AverageRating : 0;
@@ -156,32 +156,32 @@ namespace BigBoy
                         double roundRating = Math.Round(rating.Rating, 0);
                         // Values must follow the designer column order: tab, form, horse, jockey,
                         // rating, then the 4th-last down to the last start, average, price and
-                        // trend. That is why the ranks array is written in reverse, with index 0
-                        // as the most recent start.
+                        // trend. That is why the last-start ratings are written in reverse, with
+                        // index 0 as the most recent start.
                         dgvResults.Rows.Add(rating.TabNo, rating.FormLine, rating.HorseName, rating.HorseJockey,
                         roundRating,
-                        ranks[3],
-                        ranks[2],
-                        ranks[1],
-                        ranks[0],
+                        lastStartRatings[3],
+                        lastStartRatings[2],
+                        lastStartRatings[1],
+                        lastStartRatings[0],
                         Math.Round(averageRating, 1),
                         priceString,
                         rating.Graph);
                         // Rows are only ever appended here, so the new row is always the last one.
                         // SetCellBackcolor relies on the same rule and must be called before the
                         // next row is added.
-                        int rowIn = dgvResults.RowCount - 1;
+                        int rowIndex = dgvResults.RowCount - 1;
 
                         // A rating within double.Epsilon of zero, or a failed calculation, marks
                         // the whole row red. The selection colour is set to match so the mark
                         // stays visible while the row is selected.
                         if (Math.Abs(rating.Rating) <= double.Epsilon || rating.CalculationFailed)
                         {
-                            DataGridViewRow row1 = dgvResults.Rows[rowIn];
-                            row1.DefaultCellStyle.ForeColor = Color.Red;
-                            row1.DefaultCellStyle.SelectionForeColor = row1.DefaultCellStyle.ForeColor;
+                            DataGridViewRow row = dgvResults.Rows[rowIndex];
+                            row.DefaultCellStyle.ForeColor = Color.Red;
+                            row.DefaultCellStyle.SelectionForeColor = row.DefaultCellStyle.ForeColor;
                         }
-                        dgvResults.Rows[rowIn].Height = 30;
+                        dgvResults.Rows[rowIndex].Height = 30;
 
                         SetCellBackcolor(ColumnRating, rating.RatingRank);
                         SetCellBackcolor(ColumnAverageRating, rating.AverageRatingRank);
@@ -364,8 +364,7 @@ namespace BigBoy
         private void UpdateFilter()
         {
             Date date = (Date)cbDate.SelectedItem;
-            int raceIndex = cbRaces.SelectedIndex;
-            Filter = new RatingsFilter(date, cbTracks.SelectedIndex, raceIndex);
+            Filter = new RatingsFilter(date, cbTracks.SelectedIndex, cbRaces.SelectedIndex);
             UpdateRaceInfo();
         }
 
@@ -581,11 +580,11 @@ namespace BigBoy
             }
         }
 
-        private void OnExportRaces(string filename, ExportType allRaces, char commas = ',')
+        private void OnExportRaces(string filename, ExportType exportType, char commas = ',')
         {
             if (this.ExportRacesNeeded != null)
             {
-                ExportRacesNeeded(this, new FileNameEventArgs(filename, allRaces, commas));
+                ExportRacesNeeded(this, new FileNameEventArgs(filename, exportType, commas));
             }
         }
 
