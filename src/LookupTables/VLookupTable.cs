@@ -46,13 +46,13 @@ namespace BigBoy.LookupTables
                 string header = reader.ReadLine();
                 // Picks ';' as the separator only when it splits the header into more fields than
                 // ',', so a comma file stays the default.
-                int countWithSeparator = header.Split(new[] {';'}).Length;
-                int countWithComa = header.Split(new[] {','}).Length;
-                if (countWithSeparator > countWithComa)
+                int countWithSemicolon = header.Split(new[] {';'}).Length;
+                int countWithComma = header.Split(new[] {','}).Length;
+                if (countWithSemicolon > countWithComma)
                 {
                     separator = ';';
                 }
-                string[] distances = SplitAndTrim(header, separator);
+                string[] trackNames = SplitAndTrim(header, separator);
                 while (!reader.EndOfStream)
                 {
                     string line = reader.ReadLine();
@@ -65,16 +65,16 @@ namespace BigBoy.LookupTables
                         }
                         // Splitting "1200(good)1.10.5" on both brackets gives "1200", "good" and
                         // "1.10.5"; any other count of parts is rejected.
-                        string[] values2 = values[i].Split('(', ')');
-                        if (values2.Length != 3)
+                        string[] cellParts = values[i].Split('(', ')');
+                        if (cellParts.Length != 3)
                         {
                             string message = string.Format("Can't parse value around '{0}'", values[i]);
                             mLogger.Error(message);
                             throw new DataException(message);
                         }
-                        int distance = int.Parse(values2[0]);
-                        string trackState = values2[1].Trim().ToLower();
-                        string timeString = values2[2];
+                        int distance = int.Parse(cellParts[0]);
+                        string trackState = cellParts[1].Trim().ToLower();
+                        string timeString = cellParts[2];
                         string[] timeParts = timeString.Split('.');
                         int timeMinutes = int.Parse(timeParts[0]);
                         int timeSeconds = int.Parse(timeParts[1]);
@@ -104,18 +104,18 @@ namespace BigBoy.LookupTables
                         double totalTime = timeMinutes*60 + timeSeconds + frac;
                         // The column index ties the cell to the track name in the header. A row
                         // with more cells than the header throws IndexOutOfRange.
-                        string trackShortName = distances[i];
-                        AddValue(trackShortName, trackState, distance, totalTime);
+                        string trackLongName = trackNames[i];
+                        AddValue(trackLongName, trackState, distance, totalTime);
                     }
                 }
             }
             foreach (KeyValuePair<string, Dictionary<string, List<Tuple<int, double>>>> pair in mTable)
             {
-                foreach (KeyValuePair<string, List<Tuple<int, double>>> pair2 in pair.Value)
+                foreach (KeyValuePair<string, List<Tuple<int, double>>> statePair in pair.Value)
                 {
                     // GetRaceParTime scans these lists in order and stops at the first larger
                     // distance, so they must be sorted.
-                    pair2.Value.Sort((pair1, pair12) => pair1.Item1.CompareTo(pair12.Item1));
+                    statePair.Value.Sort((pair1, pair2) => pair1.Item1.CompareTo(pair2.Item1));
                 }
             }
         }
@@ -149,12 +149,12 @@ namespace BigBoy.LookupTables
 
         private static string[] SplitAndTrim(string line, char separator)
         {
-            string[] split1 = line.Split(separator);
-            for (int i = 0; i < split1.Length; ++i)
+            string[] values = line.Split(separator);
+            for (int i = 0; i < values.Length; ++i)
             {
-                split1[i] = split1[i].Trim().ToLower();
+                values[i] = values[i].Trim().ToLower();
             }
-            return split1;
+            return values;
         }
 
         /// <summary>
@@ -165,18 +165,18 @@ namespace BigBoy.LookupTables
         {
             string[] trackParts = track.ToLower().Split(new[] { '(', ')' });
             string trackName = trackParts[0].Trim();
-            string trackShortName = string.Empty;
+            string trackLongName = string.Empty;
             // Table rows are keyed by the name that GetLongName returns. A track missing from the
             // names list is looked up under an empty key.
             if (mShortNamesList.Contains(trackName))
             {
-                trackShortName = mShortNamesList.GetLongName(trackName);
+                trackLongName = mShortNamesList.GetLongName(trackName);
             }
             trackState = trackState.ToLower();
             double result = 0;
             bool valueExists = false;
             Dictionary<string, List<Tuple<int, double>>> trackStates;
-            if (mTable.TryGetValue(trackShortName, out trackStates))
+            if (mTable.TryGetValue(trackLongName, out trackStates))
             {
                 List<Tuple<int, double>> distanceToTime;
                 if (trackStates.TryGetValue(trackState, out distanceToTime))
@@ -218,7 +218,7 @@ namespace BigBoy.LookupTables
                     }
                     if (!exists)
                     {
-                        string message = string.Format("Can't find distance [{0}] in vlookup table (for [{1}] track and [{2}] state).", distance, trackShortName, trackState);
+                        string message = string.Format("Can't find distance [{0}] in vlookup table (for [{1}] track and [{2}] state).", distance, trackLongName, trackState);
                         mLogger.Error(message);
                     }
                     else
@@ -228,7 +228,7 @@ namespace BigBoy.LookupTables
                 }
                 else
                 {
-                    string message = string.Format("Can't find track state [{0}] in vlookup table (for [{1}] track).", trackState, trackShortName);
+                    string message = string.Format("Can't find track state [{0}] in vlookup table (for [{1}] track).", trackState, trackLongName);
                     mLogger.Error(message);
                 }
             }
