@@ -55,7 +55,7 @@ namespace BigBoy.LookupTables
                     string code = columns[0].ToLower().Trim();
                     string name = columns[1].ToLower().Trim();
                     string locationCode = columns[2].ToLower().Trim();
-                    Location l = StringToLocations(locationCode);
+                    Location location = StringToLocation(locationCode);
                     if (mCodeLocations.ContainsKey(code))
                     {
                         throw new DuplicateNameException("Duplicate track code error");
@@ -64,16 +64,16 @@ namespace BigBoy.LookupTables
                     // throws on a conflict and otherwise skips the add.
                     if (mTrackLocations.ContainsKey(name))
                     {
-                        if (mTrackLocations[name] != l)
+                        if (mTrackLocations[name] != location)
                         {
                             throw new DuplicateNameException("Duplicate track name error");
                         }
                     }
                     else
                     {
-                        mTrackLocations.Add(name, l);
+                        mTrackLocations.Add(name, location);
                     }
-                    mCodeLocations.Add(code, l);
+                    mCodeLocations.Add(code, location);
                 }
             }
             catch (Exception e)
@@ -92,7 +92,7 @@ namespace BigBoy.LookupTables
         /// Accepts only the lower-cased letters "c", "p" and "m"; any other value throws, which
         /// aborts the whole load.
         /// </summary>
-        private Location StringToLocations(string locationCode)
+        private Location StringToLocation(string locationCode)
         {
             switch (locationCode)
             {
