@@ -295,8 +295,7 @@ namespace BigBoy
         {
             var filter = mMainView.Filter;
             int day = (int) filter.Date - 1;
-            var ratings1 = mRatings[day][filter.TrackIndex][filter.RaceIndex];
-            var ratings = new List<ParticipantRating>(ratings1);
+            var ratings = new List<ParticipantRating>(mRatings[day][filter.TrackIndex][filter.RaceIndex]);
 
             ratings.Sort((r1, r2) => r2.Rating.CompareTo(r1.Rating));
             CsvTable result = new CsvTable(CSV_HEADER, commas);

@@ -219,23 +219,23 @@ namespace BigBoy
 
         private double GetPrizeMoneyBonus(Participant participant, double totalApm)
         {
-            double amp = 0;
+            double apm = 0;
 
             // A horse with no starts gets an average prize money of 0.
             if (participant.TotalStarts > 0)
             {
-                amp = (double)participant.TotalPrizemoney / participant.TotalStarts;
+                apm = (double)participant.TotalPrizemoney / participant.TotalStarts;
             }
 
-            double ampf = 0;
+            double relativeApm = 0;
             // The horse's average prize money per start is taken relative to the field average.
             // For example, 2000 against a field average of 1000 gives 2.0.
             if (totalApm > 0)
             {
-                ampf = amp / totalApm;
+                relativeApm = apm / totalApm;
             }
 
-            double prizeMoneyBouns = mLookupTableCollection.PrizeMoneyTable.GetFactor(ampf);
+            double prizeMoneyBouns = mLookupTableCollection.PrizeMoneyTable.GetFactor(relativeApm);
 
             return prizeMoneyBouns;
         }
@@ -430,8 +430,6 @@ namespace BigBoy
                 }
             }
 
-            var pickAbsolute = min;
-
             var delta = max - min;
 
             Bitmap image = new Bitmap(80, 26);
@@ -458,7 +456,7 @@ namespace BigBoy
 
                 if (Math.Abs(rating) > Double.Epsilon)
                 {
-                    int y = 22 - (int)((rating -pickAbsolute) * GridSize);
+                    int y = 22 - (int)((rating - min) * GridSize);
                     points.Add(new Point(x, y));
                     availValueCount++;
                 }
@@ -514,7 +512,7 @@ namespace BigBoy
 
         private double? CalculateRating(LastStartInfo startInfo)
         {
-            double? rating = null; ;
+            double? rating = null;
 
             double time = startInfo.TimeSeconds;
 
@@ -532,7 +530,7 @@ namespace BigBoy
                 rating = 100 - ((time - targetTime.Value) * 10) + (barrier / 5) + weightOver55;
             }
 
-            if (time <= (1))
+            if (time <= 1)
             {
                 rating = null;
             }
